@@ -93,6 +93,14 @@ public class CamLevelSelection : MonoBehaviour
 				print ("Level" + StaticVariables._levelSelected);
 			}
 		}
+		// The arrows count like SoundControl's button: a release inside an enabled arrow.
+		if (Input.GetMouseButtonUp (0) && btn_nextLvl.enabled && btn_nextLvl.GetScreenRect ().Contains (Input.mousePosition)) {
+			_cameraNumber ++;
+			ChangeLevelView ();
+		} else if (Input.GetMouseButtonUp (0) && btn_prevLvl.enabled && btn_prevLvl.GetScreenRect ().Contains (Input.mousePosition)) {
+			_cameraNumber --;
+			ChangeLevelView ();
+		}
 	}
 
 	//Control the camera rotation for camera view
@@ -178,16 +186,20 @@ public class CamLevelSelection : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Called on a timer from Start but does nothing, so the offer never appears.
+	/// Called on a timer from Start: shows the unlock offer, which blocks taps on the islands until
+	/// RemoveUnlockLevel closes it.
 	/// </summary>
 	public void LevelShowUnlock ()
 	{
+		mg_levelPop.SetActive (true);
+		StaticVariables.popUpEnabled = true;
 	}
 
 	//Pop up
 	public void RemoveUnlockLevel ()
 	{
 		mg_levelPop.SetActive (false);
+		StaticVariables.popUpEnabled = false;
 	}
 
 	public void CheckLevels ()

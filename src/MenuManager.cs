@@ -273,6 +273,7 @@ public class MenuManager : MonoBehaviour
 		_sharkNumber=1;
 		_prevBtn.gameObject.SetActive (false);
 		_surface = true;
+		StaticVariables._goToMenu = "LevelSelection";
 		_sharkSelection.MoveInGUI();
 		_playGame.MoveOutGUI();
 		// Passing 2 matches neither direction branch in ChangeShark. Shark 1 is moved in without
@@ -293,6 +294,7 @@ public class MenuManager : MonoBehaviour
 	public void SharkDisplay()
 	{
 		_underSea = true;
+		StaticVariables._goToMenu = "UnderWaterScene";
 		_underWaterShark.gameObject.transform.position = new Vector3 (-53.02177f, _underWaterShark.gameObject.transform.position.y, _underWaterShark.gameObject.transform.position.z);
 		_playGame.MoveOutGUI();
 		_sharkDisplay.MoveInGUI();
@@ -430,6 +432,22 @@ public class MenuManager : MonoBehaviour
 				}
 		}
 
+	}
+
+	public void NextButton()
+	{
+		_sharkNumber++;
+		_buttonPressed = true;
+		StaticVariables._nextButtonTap = true;
+		ChangeShark (1);
+	}
+
+	public void PrevButton()
+	{
+		_sharkNumber--;
+		_buttonPressed = true;
+		StaticVariables._nextButtonTap = true;
+		ChangeShark (0);
 	}
 
 	void SetSharkPosi(){
@@ -598,21 +616,29 @@ public class MenuManager : MonoBehaviour
 
 	public void ShowSharkPopup() {
 		mg_showSharkBuy.SetActive (true);
+		StaticVariables.popUpEnabled = true;
 	}
 
 	public void RemovePopUp() {
 		mg_showSharkBuy.SetActive (false);
+		StaticVariables.popUpEnabled = false;
 	}
 
 	public void RateGameNow()
 	{
+		mg_showRateMe.SetActive (true);
 	}
 
 	public void RateYes()
-	{}
+	{
+		PlayerPrefs.SetString (SharkGameEnum._ratedGame, "true");
+		mg_showRateMe.SetActive (false);
+	}
 
 	public void RateNo()
-	{}
+	{
+		mg_showRateMe.SetActive (false);
+	}
 
 	public void CheckShark()
 	{

@@ -357,6 +357,9 @@ public class SharkController : MonoBehaviour {
 
 
 
+            // The aim follows the swim input read above.
+            xposi = new Vector3(h, v, 0);
+
             // Touching ground stops the creature from following the target. Each clear wall check
             // adds its own lerp, so with no walls the approach runs twice per frame.
             if (!_groundBody)

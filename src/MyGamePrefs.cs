@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MyGamePrefs {
+
+	public const string SelectedLevel = "SelectedLevel";
+
+}
