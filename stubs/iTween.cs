@@ -107,7 +107,7 @@ public class iTween : MonoBehaviour
 			_toRotation = Quaternion.LookRotation ((Vector3)Arg ("looktarget") - transform.position);
 			break;
 		case "RotateTo":
-			_from = Local ? transform.localEulerAngles : transform.eulerAngles;
+			_from = transform.eulerAngles;
 			_to = Axes (_from);
 			_to = new Vector3 (Nearest (_from.x, _to.x), Nearest (_from.y, _to.y), Nearest (_from.z, _to.z));
 			break;
@@ -193,10 +193,7 @@ public class iTween : MonoBehaviour
 			transform.rotation = Quaternion.Slerp (_fromRotation, _toRotation, f);
 			break;
 		case "RotateTo":
-			if (Local)
-				transform.localEulerAngles = Vector3.LerpUnclamped (_from, _to, f);
-			else
-				transform.eulerAngles = Vector3.LerpUnclamped (_from, _to, f);
+			transform.eulerAngles = Vector3.LerpUnclamped (_from, _to, f);
 			break;
 		case "RotateAdd":
 			transform.Rotate (_to * step, Space.Self);

@@ -30,7 +30,6 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return _activeSelf; } }
 		public bool activeInHierarchy { get { return _activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public T AddComponent<T> () where T : Component, new()
@@ -111,15 +110,13 @@ namespace UnityEngine
 					return go;
 			return null;
 		}
-
-		public override string ToString () { return name; }
 	}
 
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T> () where T : class { return gameObject.GetComponent<T> (); }
 	}
@@ -158,7 +155,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler (value); } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
@@ -196,22 +192,20 @@ namespace UnityEngine
 			Engine.invokes.Add (new Engine.Timer { owner = this, method = methodName, due = Time.time + time });
 		}
 
-		public Coroutine StartCoroutine (IEnumerator routine)
+		public void StartCoroutine (IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { owner = this, routine = routine };
-			Engine.Step (c);
-			return c;
+			Engine.Step (new Coroutine { owner = this, routine = routine });
 		}
 
-		public Coroutine StartCoroutine (string methodName)
+		public void StartCoroutine (string methodName)
 		{
-			return StartCoroutine ((IEnumerator)Engine.Call (this, methodName, null));
+			StartCoroutine ((IEnumerator)Engine.Call (this, methodName, null));
 		}
 
 		public static void print (object message) { Debug.Log (message); }
 	}
 
-	public class Coroutine
+	class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;

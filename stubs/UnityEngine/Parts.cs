@@ -69,10 +69,7 @@ namespace UnityEngine
 	/// <summary>An axis-aligned box of the given size around its object's position.</summary>
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public Vector3 size = Vector3.one;
-
-		internal bool live { get { return enabled && gameObject.activeInHierarchy; } }
 
 		internal bool Overlaps (Collider other)
 		{
@@ -130,7 +127,7 @@ namespace UnityEngine
 			List<Collider> list = new List<Collider> ();
 			foreach (GameObject go in Engine.objects)
 				foreach (Component c in go.components)
-					if (c is Collider && ((Collider)c).live)
+					if (c is Collider && c.gameObject.activeInHierarchy)
 						list.Add ((Collider)c);
 			return list;
 		}
