@@ -14,7 +14,7 @@ public class iTween : MonoBehaviour
 
 	string _method;
 	Hashtable _args;
-	float _delay, _duration = 1f, _elapsed, _last;
+	float _delay, _duration = 1f, _elapsed, _last, _pathLength;
 	bool _begun;
 	Vector3 _from, _to;
 	Quaternion _fromRotation, _toRotation;
@@ -91,7 +91,8 @@ public class iTween : MonoBehaviour
 				_path [0] = _from;
 				nodes.CopyTo (_path, 1);
 				for (int i = 1; i < _path.Length; i++)
-					distance += Vector3.Distance (_path [i - 1], _path [i]);
+					_pathLength += Vector3.Distance (_path [i - 1], _path [i]);
+				distance = _pathLength;
 			} else {
 				_to = Axes (_from);
 				distance = Vector3.Distance (_from, _to);
@@ -212,10 +213,7 @@ public class iTween : MonoBehaviour
 	/// <summary>The point at fraction f of the path's length, along straight lines between its nodes.</summary>
 	Vector3 OnPath (float f)
 	{
-		float total = 0f;
-		for (int i = 1; i < _path.Length; i++)
-			total += Vector3.Distance (_path [i - 1], _path [i]);
-		float left = f * total;
+		float left = f * _pathLength;
 		for (int i = 1; i < _path.Length; i++) {
 			float length = Vector3.Distance (_path [i - 1], _path [i]);
 			if (left <= length && length > 0f)
