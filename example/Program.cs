@@ -66,7 +66,10 @@ public static class Program
 			foreach (Component c in go.GetComponents<Component> ())
 				if (c.GetType ().Name == part [0]) {
 					MethodInfo method = c.GetType ().GetMethod (part [1], BindingFlags.Public | BindingFlags.Instance);
-					method.Invoke (c, argument == null ? null : new object[] { int.Parse (argument) });
+					if (method == null)
+						Console.WriteLine ("no " + target);
+					else
+						method.Invoke (c, argument == null ? null : new object[] { int.Parse (argument) });
 					return;
 				}
 		Console.WriteLine ("no " + part [0] + " in this scene");

@@ -38,7 +38,7 @@ public class MenuTests
 		free.Stop ();
 		int requests = 0;
 		using (HttpListener server = new HttpListener ()) {
-			server.Prefixes.Add ("http://127.0.0.1:" + port + "/newgames2/");
+			server.Prefixes.Add ("http://127.0.0.1:" + port + "/");
 			server.Start ();
 			new Thread (() => {
 				while (server.IsListening) {
