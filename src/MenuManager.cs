@@ -513,13 +513,12 @@ public class MenuManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Both pop-ups fade out after a 0.2 s pause. The fade-out carries the same callback, so the
-	/// chain repeats while alpha is already 0.
+	/// Both pop-ups fade out after a 0.2 s pause.
 	/// </summary>
 	void PopUpClose()
 	{
-		iTween.FadeTo(_notEnoughMoney.gameObject,iTween.Hash("alpha",0f,"time",0.5f,"delay",0.2f,"easetype",iTween.EaseType.easeInOutQuad,"Oncomplete","PopUpClose","OnCompleteTarget",this.gameObject)); 
-		iTween.FadeTo(_sharkBougt.gameObject,iTween.Hash("alpha",0f,"time",0.5f,"delay",0.2f,"easetype",iTween.EaseType.easeInOutQuad,"Oncomplete","PopUpClose","OnCompleteTarget",this.gameObject)); 
+		iTween.FadeTo(_notEnoughMoney.gameObject,iTween.Hash("alpha",0f,"time",0.5f,"delay",0.2f,"easetype",iTween.EaseType.easeInOutQuad)); 
+		iTween.FadeTo(_sharkBougt.gameObject,iTween.Hash("alpha",0f,"time",0.5f,"delay",0.2f,"easetype",iTween.EaseType.easeInOutQuad)); 
 	}
 
 	/// <summary>

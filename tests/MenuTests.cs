@@ -126,18 +126,20 @@ public class MenuTests
 	public void M6_BuyingTakesThePriceOrSaysNotEnoughMoney ()
 	{
 		string prefs = Play.Prefs ("InGameCash=15000");
-		string[] run = Play.Run (prefs, ToSelection + "click MenuManager.BuyShark 4;wait 0.2;show;click MenuManager.BuyShark 2;wait 0.2;show;click MenuManager.SharkSelection;wait 0.1;show");
+		string[] run = Play.Run (prefs, ToSelection + "wait 2.6;click MenuManager.BuyShark 4;wait 0.6;show;wait 0.7;show;click MenuManager.BuyShark 2;wait 0.6;show;wait 0.7;show;click MenuManager.SharkSelection;wait 0.1;show");
 		Assert.Equal ("0", Play.Value (run [1], "pref", "InGameCash"));
 		Assert.Equal ("1", Play.Value (run [1], "pref", "Shark4Bought"));
-		Assert.DoesNotContain ("alpha 0.00", Play.Object (run [1], "BoughtPopup"));
-		Assert.Equal ("0", Play.Value (run [2], "pref", "InGameCash"));
-		Assert.Null (Play.Value (run [2], "pref", "Shark2Bought"));
-		Assert.DoesNotContain ("alpha 0.00", Play.Object (run [2], "NoMoneyPopup"));
-		Assert.EndsWith ("text \"\"", Play.Object (run [3], "Shark4Price"));
-		Assert.Contains ("GUITexture off", Play.Object (run [3], "Buy4Btn"));
-		Assert.Null (Play.Object (run [3], "SharkLock_4"));
-		Assert.EndsWith ("text \"5000\"", Play.Object (run [3], "Shark2Price"));
-		Assert.Contains ("GUITexture on", Play.Object (run [3], "Buy2Btn"));
+		Assert.Contains ("alpha 1.00", Play.Object (run [1], "BoughtPopup"));
+		Assert.Contains ("alpha 0.00", Play.Object (run [2], "BoughtPopup"));
+		Assert.Equal ("0", Play.Value (run [3], "pref", "InGameCash"));
+		Assert.Null (Play.Value (run [3], "pref", "Shark2Bought"));
+		Assert.Contains ("alpha 1.00", Play.Object (run [3], "NoMoneyPopup"));
+		Assert.Contains ("alpha 0.00", Play.Object (run [4], "NoMoneyPopup"));
+		Assert.EndsWith ("text \"\"", Play.Object (run [5], "Shark4Price"));
+		Assert.Contains ("GUITexture off", Play.Object (run [5], "Buy4Btn"));
+		Assert.Null (Play.Object (run [5], "SharkLock_4"));
+		Assert.EndsWith ("text \"5000\"", Play.Object (run [5], "Shark2Price"));
+		Assert.Contains ("GUITexture on", Play.Object (run [5], "Buy2Btn"));
 	}
 
 	[Fact]
