@@ -376,13 +376,18 @@ public class SharkController : MonoBehaviour {
                     }
                 }
 
-            // When dead it rolls toward a fixed pose and keeps sinking at half input.
+            // When dead it rolls toward a fixed pose and keeps sinking at half input, following
+            // its target down to the floor.
             if (StaticVariables._sharkDead)
                 {
                 gameObject.transform.rotation = Quaternion.Slerp(gameObject.transform.rotation, Quaternion.Euler(0, 90, 145), Time.deltaTime * 1.5f);
 
                  v = -0.5f;
                 MoveUporDown();
+                if (!_bottomWall)
+                {
+                    transform.position = Vector3.Lerp(transform.position, _sharkFollow.transform.position, Time.deltaTime * 2);
+                }
                 _sharkAnimate.SetBool("Dead", true);
 
             }

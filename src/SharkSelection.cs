@@ -263,11 +263,11 @@ public class SharkSelection : MonoBehaviour {
     }
 
     /// <summary>
-    /// Unlike Shark_1 and Shark_2, Shark_3 to Shark_5 ignore the popup and cooldown flags.
+    /// Like Shark_1 and Shark_2, Shark_3 to Shark_5 are blocked by a popup or the tap cooldown.
     /// </summary>
     public void Shark_3()
     {
-        if (PlayerPrefs.GetInt(SharkGameEnum._sharkBought[1]) == 1)
+        if (!StaticVariables.popUpEnabled && !StaticVariables._nextButtonTap && PlayerPrefs.GetInt(SharkGameEnum._sharkBought[1]) == 1)
         {
             StaticVariables._sharkSelected = 3;
             if (StaticVariables._goToMenu == "LevelSelection")
@@ -286,7 +286,7 @@ public class SharkSelection : MonoBehaviour {
 
     public void Shark_4()
     {
-        if (PlayerPrefs.GetInt(SharkGameEnum._sharkBought[2]) == 1)
+        if (!StaticVariables.popUpEnabled && !StaticVariables._nextButtonTap && PlayerPrefs.GetInt(SharkGameEnum._sharkBought[2]) == 1)
         {
             StaticVariables._sharkSelected = 4;
             if (StaticVariables._goToMenu == "LevelSelection")
@@ -305,7 +305,7 @@ public class SharkSelection : MonoBehaviour {
 
     public void Shark_5()
     {
-        if (PlayerPrefs.GetInt(SharkGameEnum._sharkBought[3]) == 1)
+        if (!StaticVariables.popUpEnabled && !StaticVariables._nextButtonTap && PlayerPrefs.GetInt(SharkGameEnum._sharkBought[3]) == 1)
         {
             StaticVariables._sharkSelected = 5;
             if (StaticVariables._goToMenu == "LevelSelection")

@@ -86,6 +86,7 @@ public class GameTests
 		Assert.Equal (90f, roll [1], 0);
 		Assert.Equal (145f, roll [2], 0);
 		Assert.True (Play.Vector (Play.Object (run [6], "SharkFollow")) [1] < -30f);
+		Assert.True (Play.Vector (Play.Object (run [6], "Shark")) [1] < -30f);
 	}
 
 	[Fact]

@@ -176,7 +176,8 @@ public class MenuTests
 	[Fact]
 	public void M9_SharkPopupBlocksTapsOnTheModels ()
 	{
-		string[] run = Play.Run (Play.Prefs (), ToSelection + "click MenuManager.ShowSharkPopup;tap Surface_1;click SharkSelection.Shark_1;show;click MenuManager.RemovePopUp;tap Surface_1;show");
+		string[] run = Play.Run (Play.Prefs ("Shark3Bought=1", "Shark4Bought=1", "Shark5Bought=1"), ToSelection + "click MenuManager.ShowSharkPopup;tap Surface_1;click SharkSelection.Shark_1;"
+			+ "click SharkSelection.Shark_3;click SharkSelection.Shark_4;click SharkSelection.Shark_5;show;click MenuManager.RemovePopUp;tap Surface_1;show");
 		Assert.NotNull (Play.Object (run [1], "SharkPopup"));
 		Assert.Contains ("scene Menu\n", run [1]);
 		Assert.Null (Play.Object (run [2], "SharkPopup"));
@@ -187,7 +188,7 @@ public class MenuTests
 	public void M10_PickingASharkLoadsItsNextScene ()
 	{
 		string prefs = Play.Prefs ("Shark2Bought=1");
-		string[] run = Play.Run (prefs, ToSelection + "click MenuManager.NextButton;wait 1;tap Surface_2;show;wait 1;tap Surface_2;wait 0.1;show");
+		string[] run = Play.Run (Play.Prefs ("Shark2Bought=1", "Shark3Bought=1"), ToSelection + "click MenuManager.NextButton;wait 1;tap Surface_2;click SharkSelection.Shark_3;show;wait 1;tap Surface_2;wait 0.1;show");
 		Assert.Contains ("scene Menu", run [1]);
 		Assert.Contains ("scene SharkLevelSelection", run [2]);
 		Assert.Equal ("2", Play.Value (run [2], "static", "_sharkSelected"));
