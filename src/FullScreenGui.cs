@@ -27,9 +27,9 @@ public class FullScreenGui : MonoBehaviour {
 	}
 
 	//Stretch the GUITexture over the whole screen
-	void GuiTextureSizer(GUITexture GUITextureName){
+	void GuiTextureSizer(GUITexture guiTexture){
 		// Sized only when enabled, so a later change of resolution is not followed until it is
 		// enabled again.
-		GUITextureName.pixelInset = new Rect(0,0,Screen.width,Screen.height);
+		guiTexture.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 	}
 }

@@ -57,7 +57,7 @@ public class MenuManager : MonoBehaviour
 	public GameObject mg_showRateMe;
 	public GameObject Panel_BuyShark2;
 	public HideWhenUnlocked mscript_checkSharks;
-	public int x;
+	public int _xmlLoadState;
 	public GameObject CanvasSelectBtn;
 	public GameObject Btn_VideoInStore;
 	public GameObject Btn_Video;
@@ -182,7 +182,7 @@ public class MenuManager : MonoBehaviour
 		}
 		// The load starts only while this value is 0. XmlLoad sets it to 1 straight away, so
 		// within one run the file is requested at most once.
-		if (gameConfigs.mee.y == 0) {
+		if (gameConfigs.instance._loadState == 0) {
 			StartCoroutine (XmlLoad ());
 		}
 	}
@@ -674,9 +674,9 @@ public class MenuManager : MonoBehaviour
 		// The default of 5 matches the value CheckForVideoAvailablity writes the first time, so a
 		// missing key counts as five videos still to watch. Each call lowers the count by one, for
 		// example 5 -> 4, down to 0 after five videos.
-		int victoryLeftCount = PlayerPrefs.GetInt(videosKey, 5);
-		victoryLeftCount--;
-		PlayerPrefs.SetInt (videosKey, victoryLeftCount);
+		int videosLeft = PlayerPrefs.GetInt(videosKey, 5);
+		videosLeft--;
+		PlayerPrefs.SetInt (videosKey, videosLeft);
 
 		SetVideoCount ();
 		Debug.Log ("Videos To watch:: " + PlayerPrefs.GetInt (videosKey, 5));
@@ -704,17 +704,17 @@ public class MenuManager : MonoBehaviour
 
 	#endregion XML Load
 	IEnumerator XmlLoad(){
-		x = 1;
+		_xmlLoadState = 1;
 		// This is set before the yield. A PlayButton press made while the request is still pending
 		// sees a nonzero value and does not start a second load.
-		gameConfigs.mee.y = 1;
+		gameConfigs.instance._loadState = 1;
 		// The request is awaited inside the coroutine, so the menu keeps running while it loads.
 		// On an error the text is never parsed, and nothing here resets the value set above.
 		WWW www = new WWW("https://configs.example/newgames2/SharkAttactSimulator3D.xml");
 		yield return www;
 		if (www.error == null)
 		{			
-			gameConfigs.mee.xmlparseNSetData(www.text);
+			gameConfigs.instance.xmlparseNSetData(www.text);
 		}
 	}
 

@@ -41,7 +41,7 @@ public class SharkController : MonoBehaviour {
 
     bool _groundBody;
 
-    public static Vector3 xposi;
+    public static Vector3 _aimDirection;
     public static  Vector3 yposi;
 
     public Transform _targetDirection;
@@ -157,9 +157,9 @@ public class SharkController : MonoBehaviour {
             _seaFloor.position = new Vector3(transform.position.x, _seaFloor.position.y, transform.position.z);
             _sharkDepth = (transform.position - _seaFloor.position).magnitude;
 
-        // The aim point lies 100 units along xposi from the creature, at a fixed z of -25. The
+        // The aim point lies 100 units along _aimDirection from the creature, at a fixed z of -25. The
         // rotation then eases toward it.
-        _targetDirection.position = new Vector3(transform.position.x + xposi.x * 100, transform.position.y + xposi.y * 100, -25);
+        _targetDirection.position = new Vector3(transform.position.x + _aimDirection.x * 100, transform.position.y + _aimDirection.y * 100, -25);
             
 
         if (Vector3.Distance(_targetDirection.position, transform.position) > 1.0f)
@@ -358,7 +358,7 @@ public class SharkController : MonoBehaviour {
 
 
             // The aim follows the swim input read above.
-            xposi = new Vector3(h, v, 0);
+            _aimDirection = new Vector3(h, v, 0);
 
             // Touching ground stops the creature from following the target. Each clear wall check
             // adds its own lerp, so with no walls the approach runs twice per frame.

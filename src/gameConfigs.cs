@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class gameConfigs {
 
-	public static gameConfigs mee = new gameConfigs ();
+	public static gameConfigs instance = new gameConfigs ();
 
 	/// <summary>
 	/// 0 until the config load starts.
 	/// </summary>
-	public int y;
+	public int _loadState;
 
 	//Each element without children is saved in PlayerPrefs under its own name
 	public void xmlparseNSetData (string xmlText) {
