@@ -46,10 +46,9 @@ public class FishGroupMovement : MonoBehaviour
 		// fails.
 		_playShark = GameObject.FindGameObjectWithTag ("PlayerBody");
 
-		int _children = transform.childCount;
 		// Sized before the count so the loop there can fill it; every child needs a skinned mesh
 		// in itself or below.
-		_visibleFish = new SkinnedMeshRenderer[_children];
+		_visibleFish = new SkinnedMeshRenderer[transform.childCount];
 
 		SmallFishCount ();
 		IniPosi ();
@@ -129,8 +128,8 @@ public class FishGroupMovement : MonoBehaviour
 	void SmallFishCount ()
 	{
 		//Fishes are going to be in a list to handle
-		foreach (Transform _children in transform) {
-			_fishes.Add (_children.gameObject);
+		foreach (Transform _child in transform) {
+			_fishes.Add (_child.gameObject);
 		}
 
 		//Assign those fish to their vector to a arry
@@ -139,7 +138,7 @@ public class FishGroupMovement : MonoBehaviour
 		//Assign the fish to an array of visibility
 		for (int _fish = 0; _fish < _fishes.Count; _fish++) {
 			// Local positions are kept, so the start layout still holds after the group moves.
-			_iniPosiVector [_fish] = new Vector3 (_fishes [_fish].gameObject.transform.localPosition.x, _fishes [_fish].gameObject.transform.localPosition.y, _fishes [_fish].gameObject.transform.localPosition.z);
+			_iniPosiVector [_fish] = _fishes [_fish].transform.localPosition;
 			_visibleFish [_fish] = _fishes [_fish].gameObject.GetComponentInChildren<SkinnedMeshRenderer> ();
 		}
 	}
@@ -174,7 +173,7 @@ public class FishGroupMovement : MonoBehaviour
 		foreach (Transform _rotateIndB in transform) {
 			// One step toward the start spot, scaled by frame time, so one call moves the fish
 			// only a little.
-			_rotateIndB.transform.localPosition = Vector3.Lerp (_rotateIndB.transform.localPosition, new Vector3 (_iniPosiVector [_rotateInd].x, _iniPosiVector [_rotateInd].y, _iniPosiVector [_rotateInd].z), Time.deltaTime * 2);
+			_rotateIndB.transform.localPosition = Vector3.Lerp (_rotateIndB.transform.localPosition, _iniPosiVector [_rotateInd], Time.deltaTime * 2);
 			_rotateInd++;
 		}
 		//Create again by the initial position
