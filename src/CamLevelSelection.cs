@@ -36,7 +36,7 @@ public class CamLevelSelection : MonoBehaviour
 		SelectButton.SetActive (true);
 		_cameraNumber = 1;
 
-		// Counts menu visits for this session; every third visit queues the full-version offer.
+		// Counts visits to the island selection in this run; every third visit queues the full-version offer.
 		StaticVariables.sv_showLevel ++;
 
 		// A saved value of 5 or more means every island is open, and the flag stays set.

@@ -27,8 +27,8 @@ public class RunnerScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // _run is cleared once the creature comes within 30 units, so the path starts only once.
-        // The creature is found by the Player tag.
+        // _run is cleared once the shark comes within 30 units, so the path starts only once.
+        // The shark is found by the Player tag.
         if((transform.position - _shark.transform.position).magnitude < 30f && _run)
         {
             _animGirl.SetBool("SharkSeen", true);

@@ -18,7 +18,7 @@ public class SharkAnimMenu : MonoBehaviour {
 	}
 
     /// <summary>
-    /// IniPosi and EndPosi call each other through OnComplete, so the creature keeps swimming back
+    /// IniPosi and EndPosi call each other through OnComplete, so the shark keeps swimming back
     /// and forth between the two transforms.
     /// </summary>
     void IniPosi()

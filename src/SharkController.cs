@@ -99,7 +99,7 @@ public class SharkController : MonoBehaviour {
      private void Update()
         {
 
-            // The clamp keeps y between -100 and 2.58, so the creature can never rise above the
+            // The clamp keeps y between -100 and 2.58, so the shark can never rise above the
             // surface line.
             SharkPlayer.position = new Vector3(transform.position.x, Mathf.Clamp(transform.position.y, -100f, 2.58f), transform.position.z);
 
@@ -157,7 +157,7 @@ public class SharkController : MonoBehaviour {
             _seaFloor.position = new Vector3(transform.position.x, _seaFloor.position.y, transform.position.z);
             _sharkDepth = (transform.position - _seaFloor.position).magnitude;
 
-        // The aim point lies 100 units along _aimDirection from the creature, at a fixed z of -25. The
+        // The aim point lies 100 units along _aimDirection from the shark, at a fixed z of -25. The
         // rotation then eases toward it.
         _targetDirection.position = new Vector3(transform.position.x + _aimDirection.x * 100, transform.position.y + _aimDirection.y * 100, -25);
             
@@ -219,7 +219,7 @@ public class SharkController : MonoBehaviour {
                         }
                              
 
-                // With no input the follow target snaps back onto the creature, so it stops
+                // With no input the follow target snaps back onto the shark, so it stops
                 // drifting toward the old target.
                 if (v==0 && h == 0)
                 {
@@ -294,7 +294,7 @@ public class SharkController : MonoBehaviour {
                         _gravityController.Move(moveDirection * Time.deltaTime);
 
 
-                        // _surfaceJump lets the jump push happen only once until the creature is
+                        // _surfaceJump lets the jump push happen only once until the shark is
                         // back in the swimming band.
                         _surfaceJump = true;
 
@@ -315,7 +315,7 @@ public class SharkController : MonoBehaviour {
                             MoveLeftorRight();
                         }
 
-                        // Near the floor only v of 0 or more is applied, so the creature cannot be
+                        // Near the floor only v of 0 or more is applied, so the shark cannot be
                         // steered further down.
                         if (v >= 0)
                         {
@@ -360,7 +360,7 @@ public class SharkController : MonoBehaviour {
             // The aim follows the swim input read above.
             _aimDirection = new Vector3(h, v, 0);
 
-            // Touching ground stops the creature from following the target. Each clear wall check
+            // Touching ground stops the shark from following the target. Each clear wall check
             // adds its own lerp, so with no walls the approach runs twice per frame.
             if (!_groundBody)
                     {

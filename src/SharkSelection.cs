@@ -17,7 +17,7 @@ public class SharkSelection : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Every branch below follows one pattern. Creature 1 needs no purchase; creature n needs
+        // Every branch below follows one pattern. Shark 1 needs no purchase; shark n needs
         // _sharkBought[n-2] equal to 1. The scene named in _goToMenu is stored in _loadScene and
         // LoadingScene is opened. If _goToMenu is neither value, nothing loads, but _sharkSelected
         // is already set.
@@ -130,7 +130,7 @@ public class SharkSelection : MonoBehaviour {
     }
 
     /// <summary>
-    /// Button handler that picks the creature shown in MenuManager._sharkNumber. It is blocked by a
+    /// Button handler that picks the shark shown in MenuManager._sharkNumber. It is blocked by a
     /// popup or the tap cooldown, and a value outside 1 to 5 does nothing.
     /// </summary>
     public void Shark_1()
@@ -236,7 +236,7 @@ public class SharkSelection : MonoBehaviour {
     }
 
     /// <summary>
-    /// Picks creature 2 only if it is bought and no popup or cooldown is active.
+    /// Picks shark 2 only if it is bought and no popup or cooldown is active.
     /// </summary>
     public void Shark_2()
     {

@@ -11,7 +11,7 @@ public class StaticVariables{
     public static bool _sharkDead;
 
     /// <summary>
-    /// Creature index from 1 to 5, set by SharkSelection.
+    /// Shark index from 1 to 5, set by SharkSelection.
     /// </summary>
     public static int _sharkSelected;
 
@@ -23,7 +23,7 @@ public class StaticVariables{
 
     public static int _levelSelected;
     /// <summary>
-    /// Either "LevelSelection" or "UnderWaterScene". It decides where a creature choice leads.
+    /// Either "LevelSelection" or "UnderWaterScene". It decides where a shark choice leads.
     /// </summary>
     public static string _goToMenu;
     public static string _cumFrom;
